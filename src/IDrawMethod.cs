@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace MainFormWithIterface
+{
+    public interface IDrawMethod
+    {
+        (string[], Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>>) DrawMethod();
+    }
+}
